@@ -1,0 +1,9 @@
+/// <summary>
+/// Alignment choices for non-player characters.
+/// </summary>
+public enum Alignments
+{
+    evil,
+    good,
+    neutral
+}
