@@ -67,8 +67,8 @@ public struct Face_Body_Part_Template_Class
 
     public EYE_BODY_PART Right_Eye;
     public EYE_BODY_PART Left_Eye;
-    public Noses_Body_Part_Template_Class Noses;
-    public Mouth_Body_Part_Template_Class Mouth;
+    public NOSE Noses;
+    public MOUTH Mouth;
 
 }
 

@@ -62,6 +62,11 @@ namespace IxvaVo
             Launcher_Update_Manager_SingleTon();
         }
 
+        void Start()
+        {
+            Check_GameVersion();
+        }
+
       
       
 

@@ -43,11 +43,10 @@ namespace IxvaVo
                     spawnLocation.z = spawnPoint.position.z;
 
                     Vector3Template spawnRotation = new Vector3Template();
-                    // These are the quaternion's x, y, z components, not Euler angles, yet
-                    // SpawnGlobalUser passes them to Quaternion.Euler.
-                    spawnRotation.x = spawnPoint.rotation.x;
-                    spawnRotation.y = spawnPoint.rotation.y;
-                    spawnRotation.z = spawnPoint.rotation.z;
+                    // Euler angles, as SpawnGlobalUser passes them to Quaternion.Euler.
+                    spawnRotation.x = spawnPoint.rotation.eulerAngles.x;
+                    spawnRotation.y = spawnPoint.rotation.eulerAngles.y;
+                    spawnRotation.z = spawnPoint.rotation.eulerAngles.z;
 
                     SpawnGlobalUser("Offline_Player",GameWorld._Script.DeviceUserID, spawnLocation ,spawnRotation, player);
                 }

@@ -106,9 +106,8 @@ namespace IxvaVo.GameContent
         public void Update()
         {
             
-            // A null quest giver id also passes this check, since null is not equal to
-            // string.Empty.
-            if(QuestGiverNPCID != string.Empty && GameWorld._Script != null && GameWorld._Script.spawnManager != null)
+            // Only once a quest giver is set; it is null until then.
+            if(!string.IsNullOrEmpty(QuestGiverNPCID) && GameWorld._Script != null && GameWorld._Script.spawnManager != null)
             {
 
                 Debug.Log(QuestGiverNPCID + "Ready to give quest");

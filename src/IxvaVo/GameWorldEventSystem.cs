@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace IxvaVo
+{
+    /// <summary>
+    /// Component with no members.
+    /// </summary>
+    public class GameWorldEventSystem : MonoBehaviour
+    {
+    }
+}

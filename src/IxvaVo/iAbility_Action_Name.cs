@@ -1,0 +1,9 @@
+namespace IxvaVo
+{
+    public enum iAbility_Action_Name
+    {
+        Jump,
+        Rage,
+        Dash
+    }
+}
