@@ -20,6 +20,7 @@ public class World_Start_Tests
         Assert.Equal(GameClassName.Barbarian, entity.IdentityData.Character.Identity.CLASS);
         Assert.True(fixture.scene.hud.activeSelf);
         Assert.NotNull(user.GetComponentInChildren<NetworkCamera>().thisGlobalUser);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(fixture.Log, "can.t be reached"));
     }
 
     [Fact]

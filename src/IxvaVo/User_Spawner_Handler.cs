@@ -83,6 +83,11 @@ namespace IxvaVo
                     rotation.x = e.data()["Entity_BODY_LOCATION"]["ROTATION"]["x"].f;
                     rotation.y = e.data()["Entity_BODY_LOCATION"]["ROTATION"]["y"].f;
                     rotation.z = e.data()["Entity_BODY_LOCATION"]["ROTATION"]["z"].f;
+                    // An ID already registered (the device user's own, or a repeat) changes nothing.
+                    if (GameWorld._Script.DataBase.GameWorld_UsersEntities_Dictionary.ContainsKey(userName))
+                    {
+                        break;
+                    }
                     GameObject player;
                     // Reuses a pooled character if one is available, unparenting and reactivating
                     // it before placement.
@@ -98,8 +103,6 @@ namespace IxvaVo
                         player = Instantiate(gameWorldObjectsDataBase.globalUserPrefab);
                     }
 
-                    // If the ID is already registered, SpawnGlobalUser returns early and the
-                    // pulled or new object is left unregistered.
                     SpawnGlobalUser(USER_ACCOUNT_name,userName, position, rotation, player);
                     break;
                 case "Disconnect_GlobalUser":
@@ -119,9 +122,9 @@ namespace IxvaVo
                             GameWorld._Script.spawnManager.GameObjectsDataBaseTemplate.globalUserPrefab_SpawnPool.Enqueue(globalUserRemove.gameObject);
                             globalUserRemove.transform.SetParent(this.transform); //sets the parenst of the gameobject to pool the object back in the queue
                             globalUserRemove._Entity._Network_Listener.stopUpdating = true;
-                            // ID and NAME are cleared, but the dictionary entry under the old ID
-                            // stays, so the same ID rejoining hits the duplicate check in
-                            // SpawnGlobalUser.
+                            // ID and NAME are cleared and the entry removed, so the same ID can
+                            // join again.
+                            GameWorld._Script.DataBase.GameWorld_UsersEntities_Dictionary.Remove(e.data()["Entity_id"].str);
                             globalUserRemove._Entity.IdentityData.ID = "";
                             globalUserRemove._Entity.IdentityData.NAME = "";
                             globalUserRemove.gameObject.SetActive(false);

@@ -49,7 +49,7 @@ namespace UnityEngine
         {
             double degrees = radians * Mathf.Rad2Deg % 360;
             degrees = degrees < 0 ? degrees + 360 : degrees;
-            return (float)(Math.Abs(degrees - 360) < 1e-3 ? 0 : Math.Round(degrees, 4));
+            return (float)(Math.Abs(degrees - 360) < 1e-3 ? 0 : Math.Round(degrees, 4) + 0.0);
         }
 
         public static Quaternion Inverse(Quaternion q)
