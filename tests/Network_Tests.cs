@@ -46,6 +46,6 @@ public class Network_Tests
         Assert.True(fixture.Until(() => received != null));
         Assert.Equal("Test_Message 2.5 b True", received);
         Assert.Equal(Thread.CurrentThread.ManagedThreadId, handlerThread);
-        Assert.Contains("dropped a TCP line that is not a message", fixture.Log);
+        Assert.Contains("dropped a text that is not a message", fixture.Log);
     }
 }

@@ -57,14 +57,7 @@ namespace Dratelin_Network
 
         void Raise(string rawData)
         {
-            var e = new DratelinNetEvent_TCP(rawData);
-            string event_name = e.Event_Name();
-            if (event_name == null)
-            {
-                Debug.Log("Dratelin_Net: dropped a TCP line that is not a message: " + rawData);
-                return;
-            }
-            OnDratelinNetworkMessageReceived?.Invoke(event_name, e);
+            Dratelin_Net.Raise(new DratelinNetEvent_TCP(rawData), OnDratelinNetworkMessageReceived);
         }
 
         internal void Close()

@@ -67,14 +67,7 @@ namespace Dratelin_Network
 
         void Raise(string rawData)
         {
-            var e = new DratelinNetEvent_UDP(rawData);
-            string event_name = e.Event_Name();
-            if (event_name == null)
-            {
-                Debug.Log("Dratelin_Net: dropped a datagram that is not a message: " + rawData);
-                return;
-            }
-            OnDratelinNetworkMessageReceived?.Invoke(event_name, e);
+            Dratelin_Net.Raise(new DratelinNetEvent_UDP(rawData), OnDratelinNetworkMessageReceived);
         }
 
         internal void Close()

@@ -77,6 +77,21 @@ namespace Dratelin_Network
             }) { IsBackground = true }.Start();
         }
 
+        /// <summary>
+        /// Hands a received message to the handlers under its event_name; a text that is not a
+        /// message is dropped.
+        /// </summary>
+        internal static void Raise<T>(T e, Action<string, T> handlers) where T : DratelinNetEvent
+        {
+            string event_name = e.Event_Name();
+            if (event_name == null)
+            {
+                Debug.Log("Dratelin_Net: dropped a text that is not a message: " + e.RawData);
+                return;
+            }
+            handlers?.Invoke(event_name, e);
+        }
+
         private void OnApplicationQuit()
         {
             tcpComponent.Close();
