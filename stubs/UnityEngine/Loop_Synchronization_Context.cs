@@ -37,10 +37,5 @@ namespace UnityEngine
                 }
             }
         }
-
-        internal void Clear()
-        {
-            posted.Clear();
-        }
     }
 }

@@ -16,7 +16,7 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly HashSet<Component> awoken = new HashSet<Component>();
         static readonly HashSet<Component> started = new HashSet<Component>();
-        static readonly Loop_Synchronization_Context context = new Loop_Synchronization_Context();
+        static Loop_Synchronization_Context context = new Loop_Synchronization_Context();
         static float fixedTimeLeft;
 
         internal static void Register(GameObject gameObject) => scene.Add(gameObject);
@@ -132,7 +132,8 @@ namespace UnityEngine
             coroutines.Clear();
             awoken.Clear();
             started.Clear();
-            context.Clear();
+            // Work still posted or awaited by the torn-down scene never runs in the next one.
+            context = new Loop_Synchronization_Context();
             Input.Hold_Keys();
             Input.Next_Frame();
             Input.Next_Frame();
