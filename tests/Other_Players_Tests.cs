@@ -19,15 +19,20 @@ public class Other_Players_Tests
         return fixture;
     }
 
+    static GlobalUser Join_Bob_And_Carol(Loopback_Server server, Scene_Fixture fixture)
+    {
+        server.Send(Spawn("u2", "Bob", 1, 2));
+        server.Send(Spawn("u3", "Carol", 5, 5));
+        Assert.True(fixture.Until(() => User(fixture, "u3") != null && server.Heard_Udp));
+        return User(fixture, "u2");
+    }
+
     [Fact]
     public void Players_join_leave_to_the_pool_and_rejoin_with_the_pooled_object()
     {
         using var server = new Loopback_Server();
         using Scene_Fixture fixture = Signed_In(server);
-        server.Send(Spawn("u2", "Bob", 1, 2));
-        server.Send(Spawn("u3", "Carol", 5, 5));
-        Assert.True(fixture.Until(() => User(fixture, "u3") != null));
-        GlobalUser bob = User(fixture, "u2");
+        GlobalUser bob = Join_Bob_And_Carol(server, fixture);
         Assert.Equal(("Bob", "(1.00, 0.00, 2.00)", false, true), (bob.name, bob.transform.position.ToString(), bob.isDeviceUser, bob.isSpawn_Completed));
         Assert.Equal(90, bob.transform.eulerAngles.y, 3);
 
@@ -67,10 +72,7 @@ public class Other_Players_Tests
     {
         using var server = new Loopback_Server();
         using Scene_Fixture fixture = Signed_In(server);
-        server.Send(Spawn("u2", "Bob", 1, 2));
-        server.Send(Spawn("u3", "Carol", 5, 5));
-        Assert.True(fixture.Until(() => User(fixture, "u3") != null && server.Heard_Udp));
-        GlobalUser bob = User(fixture, "u2");
+        GlobalUser bob = Join_Bob_And_Carol(server, fixture);
 
         server.Send_Udp("{\"event_name\":\"SnapShot\",\"_id\":\"u2\",\"SeqNo\":57,\"pos\":[1,0,3],\"rot\":[0,180,0]}");
         Assert.True(fixture.Until(() => bob.transform.position.z == 3));
