@@ -15,11 +15,13 @@ public sealed class Scene_Fixture : IDisposable
 {
     readonly StringWriter log = new StringWriter();
     readonly TextWriter console = Console.Out;
+    readonly string ownPrefsFile;
     public readonly Game_Scene scene;
 
     public Scene_Fixture(Scene_Settings settings, string prefsFile = null)
     {
-        Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", prefsFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
+        ownPrefsFile = prefsFile == null ? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json") : null;
+        Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", prefsFile ?? ownPrefsFile);
         Console.SetOut(TextWriter.Synchronized(log));
         scene = Game_Scene.Build(settings);
     }
@@ -54,5 +56,9 @@ public sealed class Scene_Fixture : IDisposable
         PlayerLoop.Quit();
         PlayerLoop.Clear();
         Console.SetOut(console);
+        if (ownPrefsFile != null)
+        {
+            File.Delete(ownPrefsFile);
+        }
     }
 }
