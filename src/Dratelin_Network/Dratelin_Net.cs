@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using Dratelin_Network.Utility;
 using UnityEngine;
 
 namespace Dratelin_Network
@@ -21,9 +20,6 @@ namespace Dratelin_Network
         public DratelinNet_TCP tcpComponent = new DratelinNet_TCP();
         public DratelinNet_UDP udpComponnet = new DratelinNet_UDP();
 
-        [ReadOnly_Utility]
-        public bool isServerReachable;
-
         private void OnEnable()
         {
             if (_Script == null)
@@ -39,7 +35,7 @@ namespace Dratelin_Network
         private void Start()
         {
             SynchronizationContext loop = SynchronizationContext.Current;
-            isServerReachable = tcpComponent.Connect(serverAddress, tcpPort, loop) && udpComponnet.Connect(serverAddress, udpPort, loop);
+            bool isServerReachable = tcpComponent.Connect(serverAddress, tcpPort, loop) && udpComponnet.Connect(serverAddress, udpPort, loop);
             if (!isServerReachable)
             {
                 Debug.Log($"Dratelin_Net: the game server at {serverAddress}:{tcpPort} can't be reached, playing offline");

@@ -15,11 +15,6 @@ namespace UnityEngine
             layerWeights[layerIndex] = weight;
         }
 
-        public float GetLayerWeight(int layerIndex)
-        {
-            return layerWeights.TryGetValue(layerIndex, out float weight) ? weight : 0;
-        }
-
         public void Play(string stateName, int layer, float normalizedTime)
         {
             layerStates[layer] = stateName;

@@ -128,7 +128,6 @@ namespace UnityEngine
             {
                 Object.Destroy(gameObject);
             }
-            scene.Clear();
             coroutines.Clear();
             awoken.Clear();
             started.Clear();
