@@ -28,8 +28,9 @@ public struct Head_Body_Part_Template_Class
 }
 
 /// <summary>
-/// Not marked Serializable, so Unity and JsonUtility skip fields of this type.
+/// Hair of the head.
 /// </summary>
+[Serializable]
 public struct Head_Hair_Body_Part_Template_Class
 {
     public string NAME;
@@ -41,8 +42,9 @@ public struct Head_Hair_Body_Part_Template_Class
 }
 
 /// <summary>
-/// Not marked Serializable, so head and face cosmetic fields are skipped when serialized.
+/// Cosmetic equipment worn on the head, face or nose.
 /// </summary>
+[Serializable]
 public struct Cosmetic_Equipment_Constructor_Class
 {
     public string NAME;

@@ -89,5 +89,12 @@ public class Device_User_Controls_Tests
         }
         Assert.True((float)packets[0]["pos"][2] < (float)packets[3]["pos"][2]);
         Assert.Equal(2, (float)packets[3]["pos"][0]);
+
+        // Once the ping ends, the next batch goes out: the four inputs that followed, none dropped.
+        fixture.scene.worldData.GameWorld_UsersEntities_Dictionary["u1"].thisGlobalUser._Network_Manager.Pinging = false;
+        Assert.True(fixture.Until(() => server.datagrams.Count >= 8));
+        packets = server.datagrams.Take(8).Select(JObject.Parse).ToArray();
+        Assert.Equal((0, 3), ((int)packets[4]["SeqNo"], (int)packets[7]["SeqNo"]));
+        Assert.Equal((float)packets[3]["pos"][2] - (float)packets[2]["pos"][2], (float)packets[4]["pos"][2] - (float)packets[3]["pos"][2], 3);
     }
 }

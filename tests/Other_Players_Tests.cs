@@ -54,6 +54,8 @@ public class Other_Players_Tests
         using var server = new Loopback_Server();
         using Scene_Fixture fixture = Signed_In(server);
         server.Send(Spawn("u2", "Bob", 1, 2));
+        Assert.True(fixture.Until(() => User(fixture, "u2") != null));
+        GlobalUser pooled = User(fixture, "u2");
         server.Send(Disconnect("u2"));
         server.Send(Disconnect("u2"));
         server.Send(Disconnect("u9"));
@@ -64,6 +66,7 @@ public class Other_Players_Tests
         Assert.Equal(2, fixture.scene.worldData.GameWorld_UsersEntities_Dictionary.Count);
         Assert.Equal("(2.00, 0.00, 3.00)", User(fixture, "u1").transform.position.ToString());
         Assert.Equal("Carol", User(fixture, "u3").name);
+        Assert.Same(pooled, User(fixture, "u3"));
         Assert.Empty(fixture.scene.spawnableObjects.globalUserPrefab_SpawnPool);
     }
 

@@ -23,13 +23,16 @@ public class World_Start_Tests
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(fixture.Log, "can.t be reached"));
     }
 
-    [Fact]
-    public void Holding_W_walks()
+    [Theory]
+    [InlineData(null)]
+    [InlineData("")]
+    public void Holding_W_walks_offline_with_or_without_a_signed_out_login(string userID)
     {
-        using var fixture = new Scene_Fixture(new Scene_Settings { tcpPort = 1 });
+        using var fixture = new Scene_Fixture(new Scene_Settings { tcpPort = 1, userID = userID, userName = "Alice" });
         fixture.Frames(2);
-        GlobalUser user = fixture.scene.worldData.GameWorld_UsersEntities_Dictionary["Offline_Player"].thisGlobalUser;
+        GlobalUser user = Assert.Single(fixture.scene.worldData.GameWorld_UsersEntities_Dictionary).Value.thisGlobalUser;
         fixture.Frames(60, KeyCode.W);
+        Assert.True(user.isDeviceUser);
         Assert.Equal(4.5, user.transform.position.z, 3);
     }
 }

@@ -15,7 +15,7 @@ namespace IxvaVo
     /// interval, and drains received UDP packets.
     /// </summary>
     [System.Serializable]
-    public struct DratelinNet_GameClient_IO_Manager
+    public class DratelinNet_GameClient_IO_Manager
     {
 
        private GlobalUser thisGlobalUser;
@@ -417,7 +417,7 @@ namespace IxvaVo
                 bool IsSaved = false;
 
 
-                if (DeviceUser_Input_Udp_Send_Queue.Count == 0||  DeviceUser_Input_Udp_Send_Queue.Peek().inputs.Count == 4)
+                if (DeviceUser_Input_Udp_Send_Queue.Count == 0||  DeviceUser_Input_Udp_Send_Queue.Last().inputs.Count == 4)
                 {
 
                     DratelinNet_DeviceUser_Inputs deviceInputEmitPackets = new DratelinNet_DeviceUser_Inputs { };
@@ -442,17 +442,17 @@ namespace IxvaVo
                         if (!IsSaved)
                         {
 
-                            // If the front batch is already full the packet is dropped.
+                            // Full batches are passed over; the packet goes into the first one with room.
                             if (item.inputs.Count >= 4)
                             {
-                                return;
+                                continue;
                             }
 
 
 
 
 
-                            DeviceUser_Input_Udp_Send_Queue.Peek().inputs.Enqueue(packetClass);
+                            item.inputs.Enqueue(packetClass);
 
 
 

@@ -309,8 +309,11 @@ namespace IxvaVo
         void OnApplicationQuit()
         {
 
-            npc_Update_Installer.UnSubscribe();
-            Dratelin_Net._Script.tcpComponent.OnDratelinNetworkMessageReceived -= Tcp_Callback_Listener;
+            npc_Update_Installer?.UnSubscribe();
+            if (Dratelin_Net._Script != null)
+            {
+                Dratelin_Net._Script.tcpComponent.OnDratelinNetworkMessageReceived -= Tcp_Callback_Listener;
+            }
             Save_Game_Data();
 
 

@@ -164,9 +164,8 @@ namespace IxvaVo
             obj.name = Name;
             GlobalUser newGlobalUser = obj.GetComponent<GlobalUser>();
             newGlobalUser._Entity = newGlobalUser.GetComponent<Entity>();
-            // && binds tighter than ||, so this reads as (online and own ID) or no login client at
-            // all.
-            if (isOnline && ID == LoginClient._Script.CurrentUser_UniqueID || LoginClient._Script == null)
+            // The device user is the one spawned offline, or online under the login client's ID.
+            if (isOnline && ID == LoginClient._Script.CurrentUser_UniqueID || !isOnline)
             {
                 newGlobalUser.isDeviceUser = true;
 
