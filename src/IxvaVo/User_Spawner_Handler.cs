@@ -165,7 +165,7 @@ namespace IxvaVo
             GlobalUser newGlobalUser = obj.GetComponent<GlobalUser>();
             newGlobalUser._Entity = newGlobalUser.GetComponent<Entity>();
             // The device user is the one spawned offline, or online under the login client's ID.
-            if (isOnline && ID == LoginClient._Script.CurrentUser_UniqueID || !isOnline)
+            if (!isOnline || ID == LoginClient._Script.CurrentUser_UniqueID)
             {
                 newGlobalUser.isDeviceUser = true;
 
