@@ -39,9 +39,9 @@ namespace IxvaVo
         /// <summary>
         /// Whether the client is connected to the game net server socket.
         /// </summary>
-        private bool bo;
+        private bool connected;
 
-        public bool Connected { get => bo; set => bo = value; }
+        public bool Connected { get => connected; set => connected = value; }
 
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace IxvaVo
 
 
 
-                    DratelinNet_DeviceUser_Inputs ck = new DratelinNet_DeviceUser_Inputs { inputs = new Queue<DratelinNet_UDP_GlobalUserInput_Packet>() };
+                    DratelinNet_DeviceUser_Inputs stampedInputs = new DratelinNet_DeviceUser_Inputs { inputs = new Queue<DratelinNet_UDP_GlobalUserInput_Packet>() };
 
 
 
@@ -236,9 +236,9 @@ namespace IxvaVo
 
 
 
-                        // A copy of every stamped packet is kept in ck for the shadow play queue,
-                        // whether or not it was sent.
-                        ck.inputs.Enqueue(tempGlobalUserInput_PacketCache);
+                        // Every stamped packet is also kept in stampedInputs for the shadow play
+                        // queue, whether or not it was sent.
+                        stampedInputs.inputs.Enqueue(tempGlobalUserInput_PacketCache);
                         SeqNo++;
 
 
@@ -252,7 +252,7 @@ namespace IxvaVo
 
                         thisGlobalUser.Write("Network Manager Ticked!");
 
-                        DeviceUser_Shadow_Plays.Enqueue(ck);
+                        DeviceUser_Shadow_Plays.Enqueue(stampedInputs);
 
 
                     }

@@ -70,7 +70,7 @@ namespace IxvaVo
                     string USER_ACCOUNT_name = e.data()["Entity_USER_ACCOUNT_NAME"].str;
                     // Entity_id is the dictionary key for the user; the account name becomes the
                     // object's name.
-                    string userName = e.data()["Entity_id"].str;
+                    string userID = e.data()["Entity_id"].str;
 
                     Vector3Template position = new Vector3Template();
                     position.x = e.data()["Entity_BODY_LOCATION"]["POSITION"]["x"].f;
@@ -84,7 +84,7 @@ namespace IxvaVo
                     rotation.y = e.data()["Entity_BODY_LOCATION"]["ROTATION"]["y"].f;
                     rotation.z = e.data()["Entity_BODY_LOCATION"]["ROTATION"]["z"].f;
                     // An ID already registered (the device user's own, or a repeat) changes nothing.
-                    if (GameWorld._Script.DataBase.GameWorld_UsersEntities_Dictionary.ContainsKey(userName))
+                    if (GameWorld._Script.DataBase.GameWorld_UsersEntities_Dictionary.ContainsKey(userID))
                     {
                         break;
                     }
@@ -103,7 +103,7 @@ namespace IxvaVo
                         player = Instantiate(gameWorldObjectsDataBase.globalUserPrefab);
                     }
 
-                    SpawnGlobalUser(USER_ACCOUNT_name,userName, position, rotation, player);
+                    SpawnGlobalUser(USER_ACCOUNT_name,userID, position, rotation, player);
                     break;
                 case "Disconnect_GlobalUser":
                     // Only a known, still connected user is pooled, so a duplicate disconnect

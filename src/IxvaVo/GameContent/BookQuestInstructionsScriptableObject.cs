@@ -33,19 +33,19 @@ namespace IxvaVo.GameContent
                     {
                         taskActionKeys[i].isDone = 1;
 
-                        int total_TaskToBeCompleted = 0;
+                        int total_TasksCompleted = 0;
 
                         foreach (var step in taskActionKeys)
                         {
                             if (step.isDone == 1)
                             {
 
-                                total_TaskToBeCompleted++;
+                                total_TasksCompleted++;
                             }
                         }
 
 
-                        if (total_TaskToBeCompleted == taskActionKeys.Length)
+                        if (total_TasksCompleted == taskActionKeys.Length)
                         {
                             return "task_completed";
                         }
