@@ -24,8 +24,6 @@ namespace IxvaVo
         Animator animator;
         public void Set_Default_Values(Animator Caster_Animator, GameClassName Caster_ClassName)
         {
-            // The Jump value is overwritten at once; only Dash stays.
-            Name = iAbility_Action_Name.Jump;
             Name = iAbility_Action_Name.Dash;
             caster_animator = Caster_Animator;
             caster_classname = Caster_ClassName;

@@ -37,8 +37,6 @@ namespace IxvaVo
 
         public void Set_Default_Values(Animator Caster_Animator, GameClassName Caster_ClassName)
         {
-            // The Jump value is overwritten at once; only Rage stays.
-            Name = iAbility_Action_Name.Jump;
             Name = iAbility_Action_Name.Rage;
             caster_animator = Caster_Animator;
             caster_classname = Caster_ClassName;

@@ -62,7 +62,7 @@ namespace IxvaVo
             }
             if (Input.GetKeyDown(BARBARIAN_CLASS_DATA.Abilities[1].Click(OPERATION_NAME: "Unarmored Defense")) && !Input.GetKey(KeyCode.LeftShift) && current_action != null)
             {
-                Debug.Log(string.Format($"Adding Cancelation Token For{current_action.Get_Name()} to transition into Unarmored Defense!"));
+                Debug.Log($"Adding Cancelation Token For{current_action.Get_Name()} to transition into Unarmored Defense!");
 
 
 

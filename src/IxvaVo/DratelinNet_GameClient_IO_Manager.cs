@@ -340,9 +340,7 @@ namespace IxvaVo
         public void CalculateRTT()
         {
         
-                TimeSpan tf = DateTime.Now.Subtract(currentPingTime);
-                var x = (tf.TotalMilliseconds).ToString();
-                udpRTT = float.Parse(x);
+                udpRTT = (float)DateTime.Now.Subtract(currentPingTime).TotalMilliseconds;
 
 
 
@@ -420,17 +418,13 @@ namespace IxvaVo
                 if (DeviceUser_Input_Udp_Send_Queue.Count == 0||  DeviceUser_Input_Udp_Send_Queue.Last().inputs.Count == 4)
                 {
 
-                    DratelinNet_DeviceUser_Inputs deviceInputEmitPackets = new DratelinNet_DeviceUser_Inputs { };
+                    DratelinNet_DeviceUser_Inputs deviceInputEmitPackets = new DratelinNet_DeviceUser_Inputs();
 
                     deviceInputEmitPackets.inputs = new Queue<DratelinNet_UDP_GlobalUserInput_Packet>();
 
                     DeviceUser_Input_Udp_Send_Queue.Enqueue(deviceInputEmitPackets);
 
                 }
-
-                IsSaved = false;
-
-
 
                 if (DeviceUser_Input_Udp_Send_Queue.Count > 0)
                 {
