@@ -44,9 +44,9 @@ namespace IxvaVo
         public void Add_Current_Emittable_Transform_Position_Packet(Vector3 transformPositionVector)
         {
 
-            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.pos[0] = (transformPositionVector.x);
-            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.pos[1] = (transformPositionVector.y);
-            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.pos[2] = (transformPositionVector.z);
+            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.pos[0] = transformPositionVector.x;
+            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.pos[1] = transformPositionVector.y;
+            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.pos[2] = transformPositionVector.z;
         }
 
         /// <summary>
@@ -55,9 +55,9 @@ namespace IxvaVo
         public void Add_Current_Emittable_Transform_Rotation_Packet(Vector3 transformRotationVector)
         {
 
-            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.rot[0] = (Mathf.Round(transformRotationVector.x * 1000) / 1000);
-            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.rot[1] = (Mathf.Round(transformRotationVector.y * 1000) / 1000);
-            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.rot[2] = (Mathf.Round(transformRotationVector.z * 1000) / 1000);
+            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.rot[0] = Mathf.Round(transformRotationVector.x * 1000) / 1000;
+            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.rot[1] = Mathf.Round(transformRotationVector.y * 1000) / 1000;
+            thisGlobalUser.device_User_KeyBoard_Mouse_Input.inputCache.rot[2] = Mathf.Round(transformRotationVector.z * 1000) / 1000;
 
             
         }

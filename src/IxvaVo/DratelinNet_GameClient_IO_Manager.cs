@@ -19,7 +19,7 @@ namespace IxvaVo
     {
 
        private GlobalUser thisGlobalUser;
-        [ReadOnly_Utility] public Dratelin_Network.NeverRageGameClient_FPS client_FPS;
+        [ReadOnly_Utility] public NeverRageGameClient_FPS client_FPS;
         [ReadOnly_Utility] public bool Pinging;
         [ReadOnly_Utility] public bool PONG;
 
@@ -48,7 +48,7 @@ namespace IxvaVo
         /// Packet stamp for pinging the network skill trainging server and estimating a packets round trip.
         /// </summary>
         public DateTime currentPingTime;
-        public Dratelin_Network.InComingPacketContainer inComing_UDP_PacketContainer;
+        public InComingPacketContainer inComing_UDP_PacketContainer;
         public int defaultSendRecieve_AckSize;
 
 
@@ -63,9 +63,9 @@ namespace IxvaVo
         /// UDP INPUT PACKET QUEUE
         ///  AND EMIT CONTROLLER
         /// </summary>
-        public Queue<Dratelin_Network.DratelinNetEvent_UDP> Network_UDP_Packets_Recieved_Events;
-        private Queue<Dratelin_Network.DratelinNet_DeviceUser_Inputs> DeviceUser_Input_Udp_Send_Queue;
-        public Queue<Dratelin_Network.DratelinNet_DeviceUser_Inputs> DeviceUser_Shadow_Plays;
+        public Queue<DratelinNetEvent_UDP> Network_UDP_Packets_Recieved_Events;
+        private Queue<DratelinNet_DeviceUser_Inputs> DeviceUser_Input_Udp_Send_Queue;
+        public Queue<DratelinNet_DeviceUser_Inputs> DeviceUser_Shadow_Plays;
         private Dictionary<string, DratelinNet_UDP_GlobalUserInput_Packet> Udp_Send_History_Dictionary;
 
   
@@ -108,7 +108,7 @@ namespace IxvaVo
 
             Udp_Send_History_Dictionary = new Dictionary<string, DratelinNet_UDP_GlobalUserInput_Packet>();
          
-            inComing_UDP_PacketContainer = new Dratelin_Network.InComingPacketContainer
+            inComing_UDP_PacketContainer = new InComingPacketContainer
             {
 
 
@@ -116,7 +116,7 @@ namespace IxvaVo
                 received_Ack = new Queue<DratelinNetEvent_UDP>()
             };
 
-            Network_UDP_Packets_Recieved_Events = new Queue<Dratelin_Network.DratelinNetEvent_UDP>();
+            Network_UDP_Packets_Recieved_Events = new Queue<DratelinNetEvent_UDP>();
             // Milliseconds between send ticks; four inputs per 200 ms means the client has to
             // produce at least 20 inputs a second.
             udp60FPSTICK_RATE = 200;
@@ -218,8 +218,8 @@ namespace IxvaVo
                         tempGlobalUserInput_PacketCache._id = thisGlobalUser._Entity.IdentityData.ID;
                         tempGlobalUserInput_PacketCache.event_name = "GlobalUserInput";
                         tempGlobalUserInput_PacketCache.data_type = "GloabalUserMovement";
-                        tempGlobalUserInput_PacketCache.ZNo = (thisGlobalUser._Entity.IdentityData.Character.GameWorld_Location.BODY_LOCATION.Zone_Number);
-                        tempGlobalUserInput_PacketCache.SNo = (thisGlobalUser._Entity.IdentityData.Character.GameWorld_Location.BODY_LOCATION.Zone_Section_Number);
+                        tempGlobalUserInput_PacketCache.ZNo = thisGlobalUser._Entity.IdentityData.Character.GameWorld_Location.BODY_LOCATION.Zone_Number;
+                        tempGlobalUserInput_PacketCache.SNo = thisGlobalUser._Entity.IdentityData.Character.GameWorld_Location.BODY_LOCATION.Zone_Section_Number;
                         tempGlobalUserInput_PacketCache.AckNo = sendQueue_AckSequenceNumber;
                         tempGlobalUserInput_PacketCache.abilities[0] = 1;
                         tempGlobalUserInput_PacketCache.SeqNo = SeqNo;
@@ -229,7 +229,7 @@ namespace IxvaVo
                         if (Connected)
                         {
                             Dratelin_Net._Script.udpComponnet.Send(tempGlobalUserInput_PacketCache);
-                            Debug.Log((tempGlobalUserInput_PacketCache.SeqNo));
+                            Debug.Log(tempGlobalUserInput_PacketCache.SeqNo);
 
                         }
 

@@ -21,7 +21,7 @@ namespace IxvaVo
             {
                 _Script = this;
             }
-            else if (_Script != null && _Script != this)
+            else if (_Script != this)
             {
                 enabled = false;
             }

@@ -90,7 +90,7 @@ namespace IxvaVo
                     for (int i = 0; i < gameWorld_Dictionaries.Saved_Entity_Identity_Data.Count; i++)
                     {
 
-                        if (gameWorld_Dictionaries.Saved_Entity_Identity_Data[i].ID == (item.Key))
+                        if (gameWorld_Dictionaries.Saved_Entity_Identity_Data[i].ID == item.Key)
                         {
                             isInside = true;
                             string id = gameWorld_Dictionaries.Saved_Entity_Identity_Data[i].ID;
